@@ -1,0 +1,44 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace TorvoTro.Tests
+{
+    /// <summary>
+    /// Starts stubs/tds_server.py (the SQL Server stand-in) on a free port for one test class.
+    /// </summary>
+    public sealed class SqlServerStandIn : IDisposable
+    {
+        public const string User = "sa";
+        public const string Password = "Secret1";
+        public const string Version = "1.0.0.0";
+        private readonly Process _process;
+
+        public SqlServerStandIn()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "tds_server.py")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            var info = new ProcessStartInfo("python3", $"\"{Path.Combine(dir, "stubs", "tds_server.py")}\" --port 0 --user {User} --password {Password}")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            _process = Process.Start(info);
+            Port = int.Parse(_process.StandardOutput.ReadLine());
+        }
+
+        public int Port { get; }
+
+        public string ConnectionString(string password = Password)
+        {
+            return $"Data Source=127.0.0.1,{Port};Initial Catalog=Setup;User ID={User};Password={password};Encrypt=false";
+        }
+
+        public void Dispose()
+        {
+            _process.Kill();
+            _process.Dispose();
+        }
+    }
+}
