@@ -53,7 +53,7 @@ namespace TorvoTro.WizUI {
 					// Resets Setup.IsValid to true before the bindings refresh, so an earlier
 					// failure does not block this pass.
 					this.ReValidateControls();
-					if (this._window.Setup.InstallType == InstallationType.Full)
+					if (this._window.Setup.InstallType == InstallType.InstallCustom)
 					{
 						if (string.IsNullOrEmpty(this.txtUserName.Text))
 						{

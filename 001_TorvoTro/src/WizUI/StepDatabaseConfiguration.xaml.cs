@@ -1,5 +1,4 @@
 using TorvoTro.Utilities;
-using TorvoTroLib;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Management;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Markup;
-using Microsoft.Web.Administration;
 
 
 namespace TorvoTro.WizUI

@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using TorvoTro.Utilities;
-using TorvoTro.UtilityPrivate;
 using Microsoft.Win32; //Registry
 using System.Text;
 using System.Management;
@@ -85,8 +84,8 @@ namespace TorvoTro.WizUI
                 // stays empty.
                 if (_window.Setup.CheckAlternateSource)
                 {
-                    if (_window.Setup.AlternateInstallerSource == AlternateSource.Directory || _window.Setup.AlternateInstallerSource == AlternateSource.Url)
-                        location = _window.Setup.TxtAlternateDirectorySource;
+                    if (_window.Setup.AlternateInstallerSource == AlternateSource.Directory || _window.Setup.AlternateInstallerSource == AlternateSource.URL)
+                        location = _window.Setup.AlternateInstallerSource == AlternateSource.URL ? _window.Setup.TxtAlternateURLSource : _window.Setup.TxtAlternateDirectorySource;
 
 
                 }
@@ -107,7 +106,7 @@ namespace TorvoTro.WizUI
                     moduleFiles.AddRange(files.Where(fileInfo => fileInfo.Name != "Decisions.Core.zip" && !Char.IsDigit(fileInfo.Name[0])).Select(fileInfo => fileInfo.Name));
                 }
 
-                if (location != null && _window.Setup.AlternateInstallerSource == AlternateSource.Url)
+                if (location != null && _window.Setup.AlternateInstallerSource == AlternateSource.URL)
                 {
                     location = _window.Setup.TxtAlternateURLSource + "/licensedmodules";
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(location);

@@ -93,10 +93,10 @@ namespace TorvoTro.WizUI
             try
             {
                 if (checkChangeDefaultSysAdmin != null
-                    && checkChangeDefaultSysAdmin.IsChecked == true) // for install of services only, changing default sysadmin
+                    && checkChangeDefaultSysAdmin.IsChecked == true) // for a fresh install only, changing default sysadmin
                 {
                     ReValidateControls();
-                    if (_window.Setup.InstallType == InstallType.Services)
+                    if (_window.Setup.InstallType == InstallType.InstallCustom)
                     {
                         if (String.IsNullOrEmpty(txtUserName.Text))
                         {
@@ -342,9 +342,9 @@ namespace TorvoTro.WizUI
 
         public void BeforeShow()
         {
-            // The admin-account and destination-folder options apply only to a Services install.
+            // The admin-account and destination-folder options apply only to a fresh install.
             // For other types they are collapsed.
-            if (_window.Setup.InstallType == InstallType.Services)
+            if (_window.Setup.InstallType == InstallType.InstallCustom)
             {
                 checkChangeDefaultSysAdmin.Visibility = Visibility.Visible;
                 checkChangeDestFolder.Visibility = Visibility.Visible;
