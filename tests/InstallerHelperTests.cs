@@ -10,7 +10,7 @@ namespace TorvoTro.Tests
     /// Runs the built InstallerHelper.exe in a folder of its own, as the wizard does.
     /// </summary>
     [Collection("InstallerHelper")]
-    public class InstallerHelperTests : IClassFixture<SqlServerStandIn>, IDisposable
+    public class InstallerHelperTests : IDisposable
     {
         private readonly SqlServerStandIn _server;
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "InstallerHelper" + Guid.NewGuid().ToString("N"));

@@ -1,11 +1,20 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Xunit;
 
 namespace TorvoTro.Tests
 {
     /// <summary>
-    /// Starts stubs/tds_server.py (the SQL Server stand-in) on a free port for one test class.
+    /// The tests that run InstallerHelper.exe share one stand-in and run one at a time.
+    /// </summary>
+    [CollectionDefinition("InstallerHelper")]
+    public class InstallerHelperCollection : ICollectionFixture<SqlServerStandIn>
+    {
+    }
+
+    /// <summary>
+    /// Starts stubs/tds_server.py (the SQL Server stand-in) on a free port.
     /// </summary>
     public sealed class SqlServerStandIn : IDisposable
     {
