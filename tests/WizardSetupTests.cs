@@ -1,6 +1,10 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using TorvoTro.Utilities;
 using Xunit;
 
 namespace TorvoTro.Tests
@@ -77,6 +81,37 @@ namespace TorvoTro.Tests
             Assert.False(sqlServer.IntegratedSecurity);
             Assert.Equal("sa", sqlServer.UserID);
             Assert.Equal("pw", sqlServer.Password);
+        }
+
+        [Fact]
+        public void UrlSourceFallsBackToTheStagedSourceOnlyWithoutTheInstallerFile()
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string source = $"http://127.0.0.1:{((IPEndPoint)port.LocalEndpoint).Port}/source/";
+            port.Stop();
+            using (var server = new HttpListener())
+            {
+                server.Prefixes.Add(source);
+                server.Start();
+                Task.Run(() =>
+                {
+                    for (int request = 0; request < 2; request++)
+                    {
+                        HttpListenerContext context = server.GetContext();
+                        context.Response.StatusCode = context.Request.Url.AbsolutePath == "/source/" + InstallHelper.GetServicesInstallerName() ? 200 : 404;
+                        context.Response.Close();
+                    }
+                });
+                var found = new WizardSetup { AlternateInstallerSource = AlternateSource.URL, TxtAlternateURLSource = source };
+                var missing = new WizardSetup { AlternateInstallerSource = AlternateSource.URL, TxtAlternateURLSource = source + "missing" };
+
+                found.TestURLAndResetToStagedIfNotFound();
+                missing.TestURLAndResetToStagedIfNotFound();
+
+                Assert.Equal(source, found.TxtAlternateURLSource);
+                Assert.Equal(WizardSetup.InstallerSourceURL, missing.TxtAlternateURLSource);
+            }
         }
 
         public void Dispose()
