@@ -1,13 +1,18 @@
 #!/usr/bin/env python3
 """Stand-in for SQL Server (not the real product): a small TDS server on 127.0.0.1.
 
-It answers only what InstallerHelper and the wizard's connection test send:
+It answers only what InstallerHelper and the wizard's database checks send:
 PRELOGIN (encryption not supported), LOGIN7 (the login is checked against the user and
 password given at start; LOGINACK with TDS 7.4, else error 18456) and SQL batches of
-SELECT SERVERPROPERTY(...) (one row with this stand-in's own version and edition).
-Any other batch gets an error.
+SELECT SERVERPROPERTY(...) (one row with this stand-in's own version and edition),
+SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_TYPE = 'BASE TABLE' (the number of
+tables of the login's database) and SELECT COLUMN FROM TABLE (that column's values, or error
+208 for a table the database doesn't hold). Any other batch gets an error.
+Tables are given at start, each in a named database with one column and its values
+(--table DATABASE.TABLE COLUMN VALUE..., repeatable); without them every database is empty.
 
-    python3 stubs/tds_server.py --port 14330 --user sa --password Secret1
+    python3 stubs/tds_server.py --port 14330 --user sa --password Secret1 \
+        --table Setup.installed_module module_name Reports Forms
 
 With --port 0 a free port is taken. The port in use is printed on the first line.
 """
@@ -57,19 +62,23 @@ def login_ack():
     return token(0xAD, body)
 
 
-def result_set(values):
-    """One row of NVARCHAR columns; None gives NULL."""
-    meta = b"\x81" + struct.pack("<H", len(values))
-    row = b"\xd1"
-    for value in values:
-        meta += struct.pack("<IH", 0, 0x0001) + b"\xe7" + struct.pack("<H", 8000)
-        meta += b"\x09\x04\xd0\x00\x34" + b_varchar("")
-        if value is None:
-            row += b"\xff\xff"
-        else:
-            data = value.encode("utf-16-le")
-            row += struct.pack("<H", len(data)) + data
-    return meta + row + done(0x0010, 1)
+def result_set(rows, width):
+    """Rows of NVARCHAR columns (None gives NULL), or of one INT column when the values are ints."""
+    is_int = bool(rows) and isinstance(rows[0][0], int)
+    kind = b"\x26\x04" if is_int else b"\xe7" + struct.pack("<H", 8000) + b"\x09\x04\xd0\x00\x34"
+    meta = b"\x81" + struct.pack("<H", width) + (struct.pack("<IH", 0, 0x0001) + kind + b_varchar("")) * width
+    data = b""
+    for row in rows:
+        data += b"\xd1"
+        for value in row:
+            if is_int:
+                data += struct.pack("<Bi", 4, value)
+            elif value is None:
+                data += b"\xff\xff"
+            else:
+                text = value.encode("utf-16-le")
+                data += struct.pack("<H", len(text)) + text
+    return meta + data + done(0x0010, len(rows))
 
 
 def read_login(body):
@@ -132,6 +141,7 @@ class Handler(socketserver.BaseRequestHandler):
                 user, password, database = read_login(body)
                 if user == self.server.user and password == self.server.password:
                     logged_in = True
+                    tables = self.server.tables.get((database or "master").lower(), {})
                     self.send(env_change(1, database or "master", "master") + login_ack()
                               + env_change(4, str(PACKET_SIZE), str(PACKET_SIZE)) + done())
                 else:
@@ -141,11 +151,21 @@ class Handler(socketserver.BaseRequestHandler):
                 headers = struct.unpack_from("<I", body)[0]
                 sql = body[headers:].decode("utf-16-le")
                 names = re.findall(r"SERVERPROPERTY\s*\(\s*'([^']*)'\s*\)", sql, re.I)
+                select = re.fullmatch(r"\s*SELECT\s+(\w+)\s+FROM\s+(?:dbo\.)?(\w+)\s*", sql, re.I)
                 if names and re.match(r"\s*select\s", sql, re.I):
                     known = {"productversion": VERSION, "edition": EDITION}
-                    self.send(result_set([known.get(n.lower()) for n in names]))
+                    self.send(result_set([[known.get(n.lower()) for n in names]], len(names)))
+                elif re.fullmatch(r"\s*SELECT\s+COUNT\(\*\)\s+FROM\s+INFORMATION_SCHEMA\.TABLES\s+"
+                                  r"WHERE\s+TABLE_TYPE\s*=\s*'BASE TABLE'\s*", sql, re.I):
+                    self.send(result_set([[len(tables)]], 1))
+                elif select and select.group(2).lower() not in tables:
+                    self.send(error(208, "Invalid object name '%s'." % select.group(2), 16) + done(0x0002))
+                elif select and select.group(1).lower() != tables[select.group(2).lower()][0].lower():
+                    self.send(error(207, "Invalid column name '%s'." % select.group(1), 16) + done(0x0002))
+                elif select:
+                    self.send(result_set([[v] for v in tables[select.group(2).lower()][1]], 1))
                 else:
-                    self.send(error(40000, "The stand-in answers only SELECT SERVERPROPERTY(...).", 16) + done(0x0002))
+                    self.send(error(40000, "The stand-in answers only SELECT SERVERPROPERTY(...), the count of tables and SELECT COLUMN FROM TABLE.", 16) + done(0x0002))
             else:
                 self.send(error(40001, "Unexpected message type %d." % kind, 20) + done(0x0002))
                 return
@@ -161,9 +181,14 @@ def main():
     parser.add_argument("--port", type=int, default=14330)
     parser.add_argument("--user", required=True)
     parser.add_argument("--password", required=True)
+    parser.add_argument("--table", action="append", nargs="+", default=[],
+                        metavar="DATABASE.TABLE COLUMN VALUE", help="a table of one column and its values")
     args = parser.parse_args()
     server = Server(("127.0.0.1", args.port), Handler)
-    server.user, server.password = args.user, args.password
+    server.user, server.password, server.tables = args.user, args.password, {}
+    for name, column, *values in args.table:
+        database, table = name.lower().split(".", 1)
+        server.tables.setdefault(database, {})[table] = (column, values)
     print(server.server_address[1], flush=True)
     server.serve_forever()
 

@@ -14,12 +14,12 @@ namespace TorvoTro.Tests
             _server = server;
         }
 
-        private WizardSetup SetupFor(string password)
+        private WizardSetup SetupFor(string password, string database = "Setup")
         {
             return new WizardSetup
             {
                 TxtDBServer = "127.0.0.1," + _server.Port,
-                TxtDBDatabase = "Setup",
+                TxtDBDatabase = database,
                 MsSQLAuthentication = MSSQLAuthentication.SQLServerSecurity,
                 TxtUserID = SqlServerStandIn.User,
                 TxtDBPassword = password
@@ -51,6 +51,20 @@ namespace TorvoTro.Tests
             setup.CheckSkipDatabaseConnectionTesting = true;
 
             Assert.Equal(TaskStatus.Warning, DbHelper.TestConnection(setup, out _));
+        }
+
+        [Fact]
+        public void KeysAreAskedForOnlyWhenTheDatabaseHoldsTables()
+        {
+            Assert.True(DbHelper.ShowEncryptionKeyPage(SetupFor(SqlServerStandIn.Password)));
+            Assert.False(DbHelper.ShowEncryptionKeyPage(SetupFor(SqlServerStandIn.Password, "Empty")));
+        }
+
+        [Fact]
+        public void ModulesAlreadyInstalledAreReadFromTheDatabase()
+        {
+            Assert.Equal(new[] { "Reports", "Forms" }, DbHelper.GetModulesAlreadyInstalled(SetupFor(SqlServerStandIn.Password)));
+            Assert.Empty(DbHelper.GetModulesAlreadyInstalled(SetupFor(SqlServerStandIn.Password, "Empty")));
         }
 
         [Fact]

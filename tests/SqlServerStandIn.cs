@@ -14,7 +14,8 @@ namespace TorvoTro.Tests
     }
 
     /// <summary>
-    /// Starts stubs/tds_server.py (the SQL Server stand-in) on a free port.
+    /// Starts stubs/tds_server.py (the SQL Server stand-in) on a free port, with one table in the
+    /// database Setup: installed_module, whose module_name column holds Reports and Forms.
     /// </summary>
     public sealed class SqlServerStandIn : IDisposable
     {
@@ -28,7 +29,7 @@ namespace TorvoTro.Tests
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs", "tds_server.py")))
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            var info = new ProcessStartInfo("python3", $"\"{Path.Combine(dir, "stubs", "tds_server.py")}\" --port 0 --user {User} --password {Password}")
+            var info = new ProcessStartInfo("python3", $"\"{Path.Combine(dir, "stubs", "tds_server.py")}\" --port 0 --user {User} --password {Password} --table Setup.installed_module module_name Reports Forms")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true

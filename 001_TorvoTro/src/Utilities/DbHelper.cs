@@ -29,8 +29,7 @@ namespace TorvoTro.Utilities {
             try {
                 using (var connection = new SqlConnection(setup.ConnectionString)) {
                     connection.Open();
-                    var command = new SqlCommand("SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_TYPE = @type", connection);
-                    command.Parameters.AddWithValue("@type", "BASE TABLE");
+                    var command = new SqlCommand("SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_TYPE = 'BASE TABLE'", connection);
                     return Convert.ToInt32(command.ExecuteScalar()) > 0;
                 }
             } catch (Exception ex) {
