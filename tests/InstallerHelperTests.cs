@@ -58,6 +58,15 @@ namespace TorvoTro.Tests
         }
 
         [Fact]
+        public void MalformedConnectionStringIsReportedAsAFailedTest()
+        {
+            TestResults results = Run("Data Source=127.0.0.1;Bogus Key=1");
+
+            Assert.False(results.DBOK);
+            Assert.Contains("bogus key", results.DBMessage);
+        }
+
+        [Fact]
         public void NoSettingsFileWritesNoResults()
         {
             Assert.Null(Run(null));

@@ -61,8 +61,8 @@ namespace Decisions.InstallerHelper {
                     File.Delete(TEST_FILE);
                 } catch (Exception e) { Log("Error prevented deleteing settings file: " + e.ToString()); }
                 //open a SQL connection to the given database
-                using (SqlConnection sc = new SqlConnection(ts.ConnectionString)) {
-                    try {
+                try {
+                    using (SqlConnection sc = new SqlConnection(ts.ConnectionString)) {
                         sc.Open();
                         SqlCommand cmd = sc.CreateCommand();
                         cmd.CommandText = "Select SERVERPROPERTY('productversion'), SERVERPROPERTY ('edition')";
@@ -70,11 +70,11 @@ namespace Decisions.InstallerHelper {
                         // the product version is kept and the edition is dropped.
                         tr.DBMessage = cmd.ExecuteScalar().ToString();
                         tr.DBOK = true;
-                    } catch (Exception e) {
-                        // On failure the full exception text becomes the message and DBOK stays
-                        // false.
-                        tr.DBMessage = e.ToString();
                     }
+                } catch (Exception e) {
+                    // On failure, a malformed connection string included, the full exception text
+                    // becomes the message and DBOK stays false.
+                    tr.DBMessage = e.ToString();
                 }
                 XmlSerializer xs = new XmlSerializer(typeof(TestResults));
                 // FileMode.Create overwrites any earlier results file.
