@@ -25,7 +25,7 @@ namespace TorvoTro {
                     this.FailedDescription = "Your service is running under credentials that are NOT setup in the installer.  Please go back and choose 'Advanced Settings' and set your service worker account.";
                     this.Title = string.Format("Service is running with credentials that do not match {0}.  Go back to Advanced Settings and configure before continuing.", serviceUserName);
                     return TaskStatus.Failed;
-                } else if (!string.IsNullOrEmpty(this.settingsUserName) && !actualServiceUserName.EndsWith(this.settingsUserName)) {
+                } else if (!string.IsNullOrEmpty(this.settingsUserName) && !actualServiceUserName.Equals(this.settingsUserName, StringComparison.OrdinalIgnoreCase) && !actualServiceUserName.EndsWith("\\" + this.settingsUserName, StringComparison.OrdinalIgnoreCase)) {
                     this.Title = "Your service is running under as " + ServiceHelper.CleanServiceUserName(actualServiceUserName) + " but installer is set to use " + this.settingsUserName;
                     return TaskStatus.Warning;
                 }

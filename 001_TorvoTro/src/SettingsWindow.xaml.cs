@@ -26,8 +26,14 @@ namespace TorvoTro
             var settings = propertyGrid.SelectedObject as Settings;
             if (settings != null)
             {
-                // Values are encrypted in place on the shown object, so a failed write leaves them
-                // encrypted in memory.
+                var shmPath = WizardSetup.GetInstalledServiceHostManagerPath();
+                // With no service host manager path the method returns before anything is
+                // encrypted or closed, and the window stays open.
+                if( shmPath == null) {
+                    return;
+                }
+                // Values are encrypted in place on the shown object, so the window closes after
+                // every write, failed or not, and no value is encrypted twice.
                 settings.DatabaseConnectString = SettingsHelper.EncryptedString(settings.DatabaseConnectString);
                 settings.SecondaryDatabaseConnectString = SettingsHelper.EncryptedString(settings.SecondaryDatabaseConnectString);
                 settings.InstanceDatabaseConnectionStringTemplate = SettingsHelper.EncryptedString(settings.InstanceDatabaseConnectionStringTemplate);
@@ -36,12 +42,6 @@ namespace TorvoTro
                 // encrypted.
                 if (settings.Mail != null && settings.Mail.SmtpServer != null && !String.IsNullOrEmpty(settings.Mail.SmtpServer.Password )) {
                     settings.Mail.SmtpServer.Password = SettingsHelper.EncryptedString(settings.Mail.SmtpServer.Password);
-                }
-                var shmPath = WizardSetup.GetInstalledServiceHostManagerPath();
-                // With no service host manager path the method returns before Close, and the
-                // window stays open.
-                if( shmPath == null) {
-                    return;
                 }
                 if (Directory.Exists(shmPath))
                 {
@@ -55,11 +55,12 @@ namespace TorvoTro
                     shmPath = System.IO.Path.Combine(defaultInstallPath, "Decisions Services Manager");
                 }
                 var filePath = System.IO.Path.Combine(shmPath, DEFAULT_SETTINGS_FILENAME);
-                // Write errors are logged and swallowed; the window closes as if the save worked.
+                // Write errors are logged and shown to the user before the window closes.
                 try {
                     SettingsHelper.WriteSettingFile(filePath,settings);
-                } catch {
+                } catch (Exception ex) {
                     Log.Current.LogError("Error while saving the values in settings");
+                    MessageBox.Show("Error while saving the values in settings." + Environment.NewLine + "Error Message : " + ex.Message, "Error");
                 }
             }
             Close();

@@ -57,18 +57,22 @@ namespace TorvoTro.WizUI {
 					{
 						if (string.IsNullOrEmpty(this.txtUserName.Text))
 						{
+							_window.HideSpinner();
 							MessageBox.Show("EmailID cannot be Blank", "Error");
 							return;
 						}
-						if (!(new Regex("\\w+@[a-zA-Z_]+?\\.[a-zA-Z]{2,6}")).IsMatch(this.txtUserName.Text))
+						if (!(new Regex("\\w+@[a-zA-Z0-9_-]+?\\.[a-zA-Z]{2,6}")).IsMatch(this.txtUserName.Text))
 						{
+							_window.HideSpinner();
 							MessageBox.Show("Invalid EmailID format", "Error");
                             return;
                         } else if (this.txtPassword.Password.Length == 0 && this.txtConfirmPassword.Password.Length == 0) {
+							_window.HideSpinner();
 							MessageBox.Show("Password cannot be Blank", "Error");
 							return;
 						}
                         else if (this.txtPassword.Password != this.txtConfirmPassword.Password) {
+							_window.HideSpinner();
 							MessageBox.Show("Password do not match. Please enter same password", "Error");
 							this.txtPassword.Password = "";
 							this.txtConfirmPassword.Password = "";
@@ -82,12 +86,12 @@ namespace TorvoTro.WizUI {
                         }
                     }
                     if (!_window.Setup.IsValid) {
+                        _window.HideSpinner();
                         System.Windows.MessageBox.Show("Some fields are invalid. Please review them before continuing.", "Error");
                         return;
                     }
 				}
             }
-			// On every early return above the spinner stays shown.
 			_window.HideSpinner();
 			_window.CurrentStep = _window.Wizard.NavigateToNextVisibleStep(true);
 		}

@@ -62,6 +62,16 @@ namespace TorvoTro.WizUI
                 _window.Setup.IsValid = true;
             }
 
+            // Invalid fields stop here, before the connection test and the database checks run.
+            if (!_window.Setup.IsValid)
+            {
+                _window.HideSpinner();
+                btnNext.IsEnabled = true;
+                btnCancel.IsEnabled = true;
+                MessageBox.Show("Some fields are invalid. Please review them before you continue.", "Error");
+                return;
+            }
+
             // ShowDialog blocks until the test dialog closes, so checkTaskStatus holds this run's
             // result when it is read below.
             RunTestConnectionInDialog(true);
@@ -76,12 +86,6 @@ namespace TorvoTro.WizUI
                 _window.HideSpinner();
                 btnNext.IsEnabled = true;
                 btnCancel.IsEnabled = true;
-            }
-
-            if (!_window.Setup.IsValid)
-            {
-                MessageBox.Show("Some fields are invalid. Please review them before you continue.", "Error");
-                return;
             }
         }
 
@@ -112,8 +116,12 @@ namespace TorvoTro.WizUI
         private void _dbChecker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Navigation happens here, after the database checks finish, so the next pages see the
-            // updated encryption, module and full-text search settings.
-            _window.CurrentStep = _window.Wizard.NavigateToNextVisibleStep(true);
+            // updated encryption, module and full-text search settings. A failed check keeps the
+            // user on this page.
+            if (e.Error != null)
+                MessageBox.Show("Error checking the database." + System.Environment.NewLine + "Error Message : " + e.Error.Message, "Error");
+            else
+                _window.CurrentStep = _window.Wizard.NavigateToNextVisibleStep(true);
             this.btnNext.IsEnabled = true;
             this.btnCancel.IsEnabled = true;
             _window.HideSpinner();

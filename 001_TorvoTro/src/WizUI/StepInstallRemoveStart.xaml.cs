@@ -102,7 +102,7 @@ namespace TorvoTro.WizUI
 				btnRemove.IsEnabled = false;
 				// The uninstall is only started here and finishes asynchronously; completion comes
 				// back through the UninstallCompleted message handled in Setup_PropertyChanged.
-				Cursor = Cursors.Pen;
+				Cursor = Cursors.Wait;
 				try
 				{
 					txtRemove.Text = "REMOVING . . .";
@@ -131,7 +131,7 @@ namespace TorvoTro.WizUI
 				btnRemove.Visibility = Visibility.Hidden;
 				btnEditSetting.IsEnabled = false;
 				txtRestartService.Text = "STOPPING...";
-				btnRestartSHM.IsEnabled = true;
+				btnRestartSHM.IsEnabled = false;
 				// The restart runs on a pool thread so the UI stays responsive; the UI dispatcher
 				// is passed in because controls may only be touched from that thread.
 				ThreadPool.QueueUserWorkItem( RestartService, Dispatcher.CurrentDispatcher );

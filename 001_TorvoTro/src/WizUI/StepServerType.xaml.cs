@@ -47,9 +47,11 @@ namespace TorvoTro.WizUI
 			// including Failover, Personal and Free Trial, returns Standard.
 			if ( rbRepositoryServer.IsChecked == true )
 			{
+				_window.Setup.CheckInstallServerOfflineMode = false;
+				_window.Setup.AllowDynamicLoadingLocals = false;
 				return ServerType.Repository;
 			}
-			else { if ( rbFailoverServer.IsChecked == true ) _window.Setup.CheckInstallServerOfflineMode = true; }
+			else { _window.Setup.CheckInstallServerOfflineMode = rbFailoverServer.IsChecked == true; }
 
 			// Dynamic loading of locals is reset to false for every non-trial choice, so stepping
 			// back and away from Free Trial undoes the earlier setting.

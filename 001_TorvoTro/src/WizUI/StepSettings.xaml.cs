@@ -197,7 +197,12 @@ namespace TorvoTro.WizUI
             if ((radioDirectorySource.IsChecked.HasValue) && (radioDirectorySource.IsChecked.Value))
                 WorkComplete();
             else
+            {
+                // The spinner was hidden above; it shows again while the URL is tested, and
+                // WorkComplete hides it.
+                _window.ShowSpinner();
                 urlChecker.RunWorkerAsync();
+            }
         }
 
         private void FailOnDirectory(string message)
