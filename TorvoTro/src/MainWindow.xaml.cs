@@ -31,15 +31,15 @@ namespace TorvoTro
 
 			stepInstallRemoveStart = AddStep( new StepInstallRemoveStart( this ) );
 			stepSHMControlProblem = AddStep( new StepSHMControlProblem( this ) );
-			stepLicense = AddStep( new Step0b_1( this ) );
-			AddStep( new Step2( this ) );
+			stepLicense = AddStep( new StepLicense( this ) );
+			AddStep( new StepComponents( this ) );
 			stepServerType = AddStep( new StepServerType( this ) );
 			stepSettings = AddStep( new StepSettings( this ) );
 			stepAdvancedSettings = AddStep( new StepAdvancedSettings( this ) );
 			AddStep( new StepDatabaseConfiguration( this ) );
 			stepFullTextSearch = AddStep( new StepFullTextSearch( this ) );
 			AddStep( new StepInstallInternalModules( this ) );
-			AddStep( new Step6( this ) );
+			AddStep( new StepSaveSettingsFile( this ) );
 
 			CheckAndSetVisibleSteps( this );
 			CurrentStep = Wizard.NavigateTo( Setup.IsInstalledOnLocalMachine ? Wizard.Steps[0] : stepLicense, false );

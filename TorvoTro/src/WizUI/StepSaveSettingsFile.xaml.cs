@@ -7,9 +7,9 @@ using Wizard;
 namespace TorvoTro.WizUI
 {
     /// <summary>
-    /// Interaction logic for Step6.xaml
+    /// Interaction logic for StepSaveSettingsFile.xaml
     /// </summary>
-    public partial class Step6 : System.Windows.Controls.UserControl
+    public partial class StepSaveSettingsFile : System.Windows.Controls.UserControl
     {
 
         /// <summary>
@@ -23,7 +23,7 @@ namespace TorvoTro.WizUI
         /// </summary>
         string saveSettingfilePath = string.Empty;
 
-        public Step6(MainWindow wnd)
+        public StepSaveSettingsFile(MainWindow wnd)
         {
             this.InitializeComponent();
             _window = wnd;

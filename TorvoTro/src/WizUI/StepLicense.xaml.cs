@@ -8,12 +8,12 @@ using System.Windows.Shapes;
 namespace TorvoTro.WizUI
 {
     /// <summary>
-    /// Interaction logic for Step0b_1.xaml
+    /// Interaction logic for StepLicense.xaml
     /// </summary>
-    public partial class Step0b_1 : UserControl
+    public partial class StepLicense : UserControl
     {
         MainWindow _window;
-        public Step0b_1(MainWindow wnd)
+        public StepLicense(MainWindow wnd)
         {
             InitializeComponent();
             _window = wnd;

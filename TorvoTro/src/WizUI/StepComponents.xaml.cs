@@ -2,10 +2,10 @@ using System.Windows;
 using System.Windows.Controls;
 
 namespace TorvoTro.WizUI {
-	public partial class Step2 : UserControl {
+	public partial class StepComponents : UserControl {
 		private MainWindow _window;
 
-		public Step2( MainWindow wnd ) {
+		public StepComponents( MainWindow wnd ) {
 			InitializeComponent();
 			_window = wnd;
 		}
