@@ -45,10 +45,7 @@ namespace TorvoTro.WizUI {
 			this._window.ShowSpinner();
 			if (this.checkChangeDefaultSysAdmin != null)
 			{
-				bool? isChecked = this.checkChangeDefaultSysAdmin.IsChecked;
-				// Evaluates to true only when IsChecked is true; false and the indeterminate null
-				// state both skip validation.
-				if ((!isChecked.GetValueOrDefault() ? false: isChecked.HasValue))
+				if (this.checkChangeDefaultSysAdmin.IsChecked == true)
 				{
 					// Resets Setup.IsValid to true before the bindings refresh, so an earlier
 					// failure does not block this pass.

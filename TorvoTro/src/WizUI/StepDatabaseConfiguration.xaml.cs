@@ -20,7 +20,6 @@ namespace TorvoTro.WizUI
         private TaskStatus checkTaskStatus;
         private string dBServer;
         private string customConnectionString;
-        private object _window_Setup;
 
         /// <summary>
         /// Constructor for the database configuration page.

@@ -64,7 +64,7 @@ namespace TorvoTro.WizUI
 				_window.Setup.AllowDynamicLoadingLocals = false;
 			}
 
-			return (ServerType.Standard);
+			return ServerType.Standard;
 		}
 
 		private void btnBack_Click( object sender, RoutedEventArgs e )
