@@ -67,7 +67,7 @@ namespace TorvoTro.WizUI
 
         private void btnBack_Click(object sender, RoutedEventArgs e)
         {
-            _window.CurrentStep = _window.Wizard.NavigateTo(_window.Wizard.Steps[0], false); // back to step0
+            _window.CurrentStep = _window.Wizard.NavigateTo(_window.Wizard.Steps[0], false); // back to the first step
         }
 
         public Visibility ShowBackButton
